@@ -39,8 +39,8 @@ namespace UnityEngine
 		{
 			frame++;
 			Awake();
-			List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-			foreach (MonoBehaviour script in scripts.Where(s => !s.started).ToList())
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour script in scripts.FindAll(s => !s.started))
 			{
 				script.started = true;
 				Call(script, "Start");
@@ -70,7 +70,7 @@ namespace UnityEngine
 		// Awake for every script added since the last call: a host calls it once a level is built, as a scene load does.
 		public static void Awake()
 		{
-			foreach (MonoBehaviour script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => !s.awoken).ToList())
+			foreach (MonoBehaviour script in Scripts().FindAll(s => !s.awoken))
 			{
 				script.awoken = true;
 				Call(script, "Awake");
@@ -90,6 +90,8 @@ namespace UnityEngine
 			routines.Clear();
 			request = null;
 		}
+
+		private static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
 		private static void Remove(Object obj)
 		{
