@@ -12,6 +12,11 @@ public class Mines : MonoBehaviour
 	{
 		// Any collider entering sets the mine off, not just the marble.
 		MarbleControl controller = (MarbleControl)col.GetComponent(typeof(MarbleControl));
+		if (used)
+		{
+			return;
+		}
+		used = true;
 		// Destroy is deferred, so the explosion still spawns at this position.
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Instantiate(explosion, transform.position, transform.rotation);
