@@ -34,12 +34,11 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		// The skin's shared styles get the menu font; this changes the skin asset itself.
 		GUI.skin = guiStyle;
 		GUI.skin.box.font = pauseMenuFont;
 		GUI.skin.button.font = pauseMenuFont;
-		if (!(pauseEnabled != flag))
+		if (pauseEnabled)
 		{
 			// Both boxes draw the same rectangle, stacking two layers of the box style.
 			GUI.Box(new Rect((float)(Screen.width / 2 - 150), (float)(Screen.height / 2 - 150), (float)350, (float)350), " ");
@@ -62,7 +61,7 @@ public class MainMenu : MonoBehaviour
 				}
 			}
 			// Settings panel sits to the right of the menu, offset by half the screen width.
-			if (!(showGraphicsDropDown != flag))
+			if (showGraphicsDropDown)
 			{
 				GUI.Box(new Rect((float)(Screen.width / 2 + 250), (float)(Screen.height / 2 - 20), (float)120, (float)320), "Settings");
 				if (GUI.Button(new Rect((float)(Screen.width / 2 + 260), (float)(Screen.height / 2), (float)100, (float)40), "Fastest"))

@@ -30,11 +30,10 @@ public class PauseMenu : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown("escape"))
 		{
 			// Escape while paused resumes time, audio and hides the cursor.
-			if (pauseEnabled == flag)
+			if (pauseEnabled)
 			{
 				pauseEnabled = false;
 				Time.timeScale = (float)1;
@@ -61,12 +60,11 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = guiStyle;
 		GUI.skin.box.font = pauseMenuFont;
 		GUI.skin.button.font = pauseMenuFont;
 		// Nothing draws unless paused.
-		if (!(pauseEnabled != flag))
+		if (pauseEnabled)
 		{
 			GUI.Box(new Rect((float)(Screen.width / 2 - 150), (float)(Screen.height / 2 - 150), (float)350, (float)350), "Menu");
 			if (GUI.Button(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 - 100), (float)250, (float)50), "Main Menu"))
@@ -87,7 +85,7 @@ public class PauseMenu : MonoBehaviour
 					showGraphicsDropDown = false;
 				}
 			}
-			if (!(showGraphicsDropDown != flag))
+			if (showGraphicsDropDown)
 			{
 				GUI.Box(new Rect((float)(Screen.width / 2 + 200), (float)(Screen.height / 2 - 150), (float)150, (float)350), "Settings");
 				if (GUI.Button(new Rect((float)(Screen.width / 2 + 220), (float)(Screen.height / 2 - 100), (float)110, (float)30), "Fastest"))

@@ -33,12 +33,11 @@ public class logoMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = guiStyle;
 		GUI.skin.box.font = pauseMenuFont;
 		GUI.skin.button.font = pauseMenuFont;
 		// pauseEnabled is set true in Start and never cleared, so the button always draws.
-		if (pauseEnabled == flag)
+		if (pauseEnabled)
 		{
 			// 209 by 90 pixels anchored at the screen origin, independent of resolution.
 			if (GUI.Button(new Rect((float)0, (float)0, (float)209, (float)90), " "))
