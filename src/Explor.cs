@@ -24,7 +24,7 @@ public class Explor : MonoBehaviour
 		while (i < count)
 		{
 			Collider hit = hits[i];
-			if ((UnityEngine.Object)hit.rigidbody)
+			if (hit.rigidbody)
 			{
 				hit.rigidbody.AddExplosionForce(explosionPower, transform.position, explosionRadius);
 			}
@@ -33,10 +33,10 @@ public class Explor : MonoBehaviour
 
 		// The emitter bursts for half a second; with the default 1 second lifetime it stops before
 		// removal.
-		if ((UnityEngine.Object)particleEmitter)
+		if (particleEmitter)
 		{
 			particleEmitter.emit = true;
-			yield return (object)new WaitForSeconds((float)0.5f);
+			yield return new WaitForSeconds((float)0.5f);
 			particleEmitter.emit = false;
 		}
 	}

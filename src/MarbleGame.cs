@@ -34,7 +34,7 @@ public class MarbleGame : MonoBehaviour
 		foundGems = 0;
 		gameState = 0;
 		// Counts pickups once at load; pickups added later are not counted.
-		totalGems = ((GameObject[])GameObject.FindGameObjectsWithTag("Pickup")).Length;
+		totalGems = GameObject.FindGameObjectsWithTag("Pickup").Length;
 	}
 
 	// Update is called once per frame

@@ -31,7 +31,7 @@ public class MarbleGameEnd : MonoBehaviour
 		foundGems = 0;
 		gameState = 0;
 		// Counts pickups once at load; with none, the level is won at once.
-		totalGems = ((GameObject[])GameObject.FindGameObjectsWithTag("Pickup")).Length;
+		totalGems = GameObject.FindGameObjectsWithTag("Pickup").Length;
 	}
 
 	// Update is called once per frame

@@ -13,7 +13,7 @@ public class MeshLogoMenu : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		WWW www1 = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/logo_a.png"));
-		yield return (object)www1;
+		yield return www1;
 
 		
 		// A load error destroys the object, but the texture assignment still runs this frame.
@@ -23,7 +23,7 @@ public class MeshLogoMenu : MonoBehaviour
 		}
 		renderer.material.mainTexture = www1.texture;
 		WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/logo_na.png"));
-		yield return (object)www;
+		yield return www;
 
 		
 		if (!(www.error == null))
@@ -39,7 +39,7 @@ public class MeshLogoMenu : MonoBehaviour
 	public virtual IEnumerator OnMouseEnter()
 	{
 		WWW www1 = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/logo_a.png"));
-		yield return (object)www1;
+		yield return www1;
 
 		
 		if (!(www1.error == null))
@@ -55,7 +55,7 @@ public class MeshLogoMenu : MonoBehaviour
 	public virtual IEnumerator OnMouseExit()
 	{
 		WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/logo_na.png"));
-		yield return (object)www;
+		yield return www;
 
 		renderer.material.mainTexture = www.texture;
 	}

@@ -13,7 +13,7 @@ public class TextureFade : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/splash2.jpg"));
-		yield return (object)www;
+		yield return www;
 
 		
 		// Destroy only takes effect at end of frame, so the texture line below still runs.

@@ -13,7 +13,7 @@ public class TextureFade2 : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Application.dataPath), "/../fsdata/splash1.jpg"));
-		yield return (object)www;
+		yield return www;
 
 		
 		// Destroy is deferred, so the assignment below still runs after a load error.
