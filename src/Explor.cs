@@ -19,11 +19,9 @@ public class Explor : MonoBehaviour
 		// Pushes every rigidbody within the radius, the marble included.
 		Collider[] colliders = Physics.OverlapSphere(transform.position, explosionRadius);
 		int i = 0;
-		Collider[] hits = colliders;
-		int count = hits.Length;
-		while (i < count)
+		while (i < colliders.Length)
 		{
-			Collider hit = hits[i];
+			Collider hit = colliders[i];
 			if (hit.rigidbody)
 			{
 				hit.rigidbody.AddExplosionForce(explosionPower, transform.position, explosionRadius);
