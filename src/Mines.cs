@@ -11,7 +11,6 @@ public class Mines : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		// Any collider entering sets the mine off, not just the marble.
-		MarbleControl controller = (MarbleControl)col.GetComponent(typeof(MarbleControl));
 		if (used)
 		{
 			return;
